@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+
+namespace ClientStarter
+{
+    /// <summary>
+    /// IComparer implementation for use with Sort() Method
+    /// Use Case: Sorting ("x1y18", "x12y6", "x1y1", "x9y9") by calling Sort() on a generic List&lt;string&gt; will result with:
+    /// A) "x1y1", "x1y18", "x9y9", "x12y6" with DefaultComparer
+    /// B) "x1y1", "x1y18", "x9y9", "x12y6" with CaseInsensitiveComparer
+    /// C) "x1y1", "x9y9", "x1y18", "x12y6" with AlphanumericComparer
+    /// When sorting file names you will want option C
+    /// </summary>
+    public class AlphanumericComparer : IComparer<string>
+    {
+        /// <summary>
+        /// This IComparer implementation can be used to sort numerical parts of a string in the correct order
+        /// </summary>
+        /// <param name="x">String x</param>
+        /// <param name="y">String y</param>
+        /// <returns>A negative value if x sorts before y, a positive value if x sorts after y, otherwise 0</returns>
+        public int Compare(string x, string y)
+        {
+            string sx = x;
+            if (sx == null) return 0;
+            string sy = y;
+            if (sy == null) return 0;
+            int lenx = sx.Length;
+            int leny = sy.Length;
+            int marx = 0, mary = 0;
+
+            while (marx < lenx && mary < leny)
+            {
+                char chx = sx[marx];
+                char chy = sy[mary];
+                char[] space_x = new char[lenx];
+                int loc_x = 0;
+                char[] space_y = new char[leny];
+                int loc_y = 0;
+
+                do
+                {
+                    space_x[loc_x++] = chx;
+                    marx++;
+                    if (marx >= lenx) break;
+                    chx = sx[marx];
+                }
+                while (char.IsDigit(chx) == char.IsDigit(space_x[0]));
+
+                do
+                {
+                    space_y[loc_y++] = chy;
+                    mary++;
+                    if (mary >= leny) break;
+                    chy = sy[mary];
+                }
+                while (char.IsDigit(chy) == char.IsDigit(space_y[0]));
+
+                string str_x = new string(space_x);
+                string str_y = new string(space_y);
+                int result;
+
+                if (char.IsDigit(space_x[0]) && char.IsDigit(space_y[0]))
+                {
+                    int th1 = int.Parse(str_x);
+                    int th2 = int.Parse(str_y);
+                    result = th1.CompareTo(th2);
+                }
+                else
+                    result = str_x.CompareTo(str_y);
+
+                if (result != 0)
+                    return result;
+            }
+            return lenx - leny;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace ClientStarter
+{
+    public static class Constants
+    {
+        public static string GetProductName()
+        {
+            return "Mark Online ";
+        }
+
+        public static string GetProductFolderName()
+        {
+            return "MarkOnline";
+        }
+
+        public static string GetSetupExeDownloadUrl()
+        {
+            return "https://downloads.example/setup.exe";
+        }
+
+        public static string GetAppExeFileName()
+        {
+            return "fieldonlineclient.exe";
+        }
+    }
+}
