@@ -14,7 +14,7 @@ namespace ClientStarter
 
         public static string GetSetupExeDownloadUrl()
         {
-            return "https://downloads.example/setup.exe";
+            return Properties.Settings.Default.SetupExeDownloadUrl;
         }
 
         public static string GetAppExeFileName()

@@ -12,5 +12,14 @@ namespace ClientStarter.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://downloads.example/setup.exe")]
+        public string SetupExeDownloadUrl {
+            get {
+                return ((string)(this["SetupExeDownloadUrl"]));
+            }
+        }
     }
 }
