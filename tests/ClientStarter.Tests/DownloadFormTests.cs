@@ -58,6 +58,19 @@ namespace ClientStarter.Tests
             Properties.Settings.Default["SetupExeDownloadUrl"] = url;
         }
 
+        private static void Run(Form form, EventHandler onIdle)
+        {
+            Application.Idle += onIdle;
+            try
+            {
+                Application.Run(form);
+            }
+            finally
+            {
+                Application.Idle -= onIdle;
+            }
+        }
+
         [Fact]
         public void DownloadsSetupBesideATakenNameAndRunsIt()
         {
@@ -77,15 +90,7 @@ namespace ClientStarter.Tests
             SetDownloadUrl(m_Server.BaseUrl + "missing.exe");
             var form = new DownloadForm();
             string errorText = null;
-            Application.Idle += CloseErrorForm;
-            try
-            {
-                Application.Run(form);
-            }
-            finally
-            {
-                Application.Idle -= CloseErrorForm;
-            }
+            Run(form, CloseErrorForm);
 
             Assert.Contains("404", errorText);
             Assert.True(form.IsDisposed);
@@ -105,15 +110,7 @@ namespace ClientStarter.Tests
         {
             SetDownloadUrl("http://" + m_Server.SilentListener.LocalEndpoint + "/setup.exe");
             var form = new DownloadForm();
-            Application.Idle += ClickCancel;
-            try
-            {
-                Application.Run(form);
-            }
-            finally
-            {
-                Application.Idle -= ClickCancel;
-            }
+            Run(form, ClickCancel);
 
             Assert.True(form.IsDisposed);
 
