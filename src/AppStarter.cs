@@ -59,6 +59,8 @@ namespace ClientStarter
 
         public static string DownloadSetupExePath { get; private set; }
 
+        private static WebClient DownloadClient;
+
         public static void DownloadAndRunSetup(AsyncCompletedEventHandler completedEventHandler, DownloadProgressChangedEventHandler downloadProgressChangedEventHandler)
         {
             var downloadDir = GetDownloadsPath();
@@ -69,7 +71,7 @@ namespace ClientStarter
                 ++i;
                 DownloadSetupExePath = Path.Combine(downloadDir, $"setup ({i}).exe");
             }
-            using (var client = new WebClient())
+            using (var client = DownloadClient = new WebClient())
             {
                 client.DownloadProgressChanged += downloadProgressChangedEventHandler;
                 client.DownloadFileCompleted += completedEventHandler;
@@ -77,6 +79,14 @@ namespace ClientStarter
                     address: new Uri(Constants.GetSetupExeDownloadUrl()),
                     fileName: DownloadSetupExePath);
             }
+        }
+
+        public static bool CancelDownload()
+        {
+            if (DownloadClient == null || !DownloadClient.IsBusy)
+                return false;
+            DownloadClient.CancelAsync();
+            return true;
         }
 
         public static string GetDownloadsPath()

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Windows.Forms;
 
@@ -39,12 +40,14 @@ namespace ClientStarter
 
         private void DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            if (e.Error != null)
+            if (e.Cancelled)
+                File.Delete(AppStarter.DownloadSetupExePath);
+            else if (e.Error != null)
             {
                 var errorForm = new ErrorForm(e.Error);
                 errorForm.ShowDialog();
             }
-            else if (!e.Cancelled)
+            else
             {
                 try
                 {
@@ -66,7 +69,8 @@ namespace ClientStarter
 
         private void CancelButtonClick(object sender, EventArgs e)
         {
-            Close();
+            if (!AppStarter.CancelDownload())
+                Close();
         }
     }
 }

@@ -106,17 +106,25 @@ namespace ClientStarter.Tests
         }
 
         [Fact]
-        public void CancelClosesTheWindow()
+        public void CancelStopsTheDownloadAndClosesTheWindow()
         {
             SetDownloadUrl("http://" + m_Server.SilentListener.LocalEndpoint + "/setup.exe");
             var form = new DownloadForm();
+            var errorShown = false;
             Run(form, ClickCancel);
 
             Assert.True(form.IsDisposed);
+            Assert.False(errorShown);
+            Assert.Empty(Directory.GetFiles(m_Downloads));
 
             void ClickCancel(object sender, EventArgs e)
             {
-                ((Button)form.Controls.Find("m_CancelButton", true).Single()).PerformClick();
+                var errorForm = Application.OpenForms.OfType<ErrorForm>().FirstOrDefault();
+                errorShown |= errorForm != null;
+                if (errorForm != null)
+                    errorForm.Close();
+                else
+                    ((Button)form.Controls.Find("m_CancelButton", true).Single()).PerformClick();
             }
         }
     }
