@@ -20,18 +20,16 @@ namespace ClientStarter
         /// <returns>A negative value if x sorts before y, a positive value if x sorts after y, otherwise 0</returns>
         public int Compare(string x, string y)
         {
-            string sx = x;
-            if (sx == null) return 0;
-            string sy = y;
-            if (sy == null) return 0;
-            int lenx = sx.Length;
-            int leny = sy.Length;
+            if (x == null) return 0;
+            if (y == null) return 0;
+            int lenx = x.Length;
+            int leny = y.Length;
             int marx = 0, mary = 0;
 
             while (marx < lenx && mary < leny)
             {
-                char chx = sx[marx];
-                char chy = sy[mary];
+                char chx = x[marx];
+                char chy = y[mary];
                 char[] space_x = new char[lenx];
                 int loc_x = 0;
                 char[] space_y = new char[leny];
@@ -42,7 +40,7 @@ namespace ClientStarter
                     space_x[loc_x++] = chx;
                     marx++;
                     if (marx >= lenx) break;
-                    chx = sx[marx];
+                    chx = x[marx];
                 }
                 while (char.IsDigit(chx) == char.IsDigit(space_x[0]));
 
@@ -51,7 +49,7 @@ namespace ClientStarter
                     space_y[loc_y++] = chy;
                     mary++;
                     if (mary >= leny) break;
-                    chy = sy[mary];
+                    chy = y[mary];
                 }
                 while (char.IsDigit(chy) == char.IsDigit(space_y[0]));
 
