@@ -24,12 +24,12 @@ namespace ClientStarter
             if (y == null) return 0;
             int lenx = x.Length;
             int leny = y.Length;
-            int marx = 0, mary = 0;
+            int posx = 0, posy = 0;
 
-            while (marx < lenx && mary < leny)
+            while (posx < lenx && posy < leny)
             {
-                char chx = x[marx];
-                char chy = y[mary];
+                char chx = x[posx];
+                char chy = y[posy];
                 char[] space_x = new char[lenx];
                 int loc_x = 0;
                 char[] space_y = new char[leny];
@@ -38,18 +38,18 @@ namespace ClientStarter
                 do
                 {
                     space_x[loc_x++] = chx;
-                    marx++;
-                    if (marx >= lenx) break;
-                    chx = x[marx];
+                    posx++;
+                    if (posx >= lenx) break;
+                    chx = x[posx];
                 }
                 while (char.IsDigit(chx) == char.IsDigit(space_x[0]));
 
                 do
                 {
                     space_y[loc_y++] = chy;
-                    mary++;
-                    if (mary >= leny) break;
-                    chy = y[mary];
+                    posy++;
+                    if (posy >= leny) break;
+                    chy = y[posy];
                 }
                 while (char.IsDigit(chy) == char.IsDigit(space_y[0]));
 
@@ -59,9 +59,9 @@ namespace ClientStarter
 
                 if (char.IsDigit(space_x[0]) && char.IsDigit(space_y[0]))
                 {
-                    int th1 = int.Parse(str_x);
-                    int th2 = int.Parse(str_y);
-                    result = th1.CompareTo(th2);
+                    int num_x = int.Parse(str_x);
+                    int num_y = int.Parse(str_y);
+                    result = num_x.CompareTo(num_y);
                 }
                 else
                     result = str_x.CompareTo(str_y);
